@@ -137,7 +137,7 @@ public class Ball : MonoBehaviour
     public void getOffset()
     {
         // The upper bound of Random.Range for ints is exclusive. Over 0 draws 0 to 3, over 1 draws
-        // 0 to 5, over 2 draws 0 to 7, and later overs draw 0 to 9.
+        // 0 to 5, over 2 draws 0 to 7, and later overs draw 0 to 11 through myRandomNumber.
         if(GameManager.instance.overno < 1)
         {
             rand = Random.Range(0, 4);
@@ -152,7 +152,7 @@ public class Ball : MonoBehaviour
         }
         else
         {
-            rand = Random.Range(0, 10);
+            rand = myRandomNumber();
         }
 
         // The tutorial overrides the draw so each lesson sees a predictable ball: ZERO for tap,

@@ -26,8 +26,8 @@ public class ChallangeMenuListiner : MonoBehaviour {
 
 
 	/// <summary>
-	/// Listeners are added on each call and never removed, so a button's handlers pile up every
-	/// time the list is refreshed.
+	/// The listeners the last call added are removed first, so each button keeps one handler; the
+	/// scene's own listeners stay.
 	/// </summary>
 	public void refresh () {
 
@@ -37,6 +37,7 @@ public class ChallangeMenuListiner : MonoBehaviour {
 			// Child 1 of each button is its lock overlay; first every button is locked, then the
 			// reached ones are opened.
 			item.transform.GetChild (1).transform.gameObject.SetActive (true);
+			item.GetComponent<Button> ().onClick.RemoveAllListeners ();
 
 		}
 
@@ -49,9 +50,10 @@ public class ChallangeMenuListiner : MonoBehaviour {
 
 
 
-		// Buttons below the stored challenge value open; index is copied so each delegate keeps
-		// its own button instead of the loop's last value.
-		for (int i = 1; i < GameConstants.getChallange(); i++) {
+		// Buttons up to the stored challenge value open, the next challenge included (button 9 is
+		// opened below); index is copied so each delegate keeps its own button instead of the
+		// loop's last value.
+		for (int i = 1; i <= GameConstants.getChallange() && i < 9; i++) {
 			int index = i;
 			Buttons[i].transform.GetChild (1).transform.gameObject.SetActive (false);
 			Buttons [i].GetComponent<Button> ().onClick.AddListener (delegate {

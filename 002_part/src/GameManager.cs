@@ -568,6 +568,7 @@ public class GameManager : MonoBehaviour {
 
 	public void activeBowler()
 	{
+		startMatch();
 	}
 
 	public void automaticThrow()
@@ -576,6 +577,7 @@ public class GameManager : MonoBehaviour {
 
 	public void automaticThroww()
 	{
+		BallScript.showfieldBall();
 	}
 
 	public void enableHit()

@@ -114,7 +114,7 @@ public class Keeper : MonoBehaviour
     {
         // The keeper slides sideways only during the drop tutorial. It follows the ball's x
         // position at a rate of 7 * deltaTime per frame.
-        if(GameManager.instance.BallScript.state == Ball.BallState.throww && TitorialManager.instance.state == TitorialManager.TitorialState.droptut)
+        if(GameManager.instance.BallScript.state == Ball.BallState.throww && TitorialManager.instance.state == TitorialManager.TitiralState.droptut)
         {
             Vector3 target = new Vector3(GameManager.instance.ball.transform.position.x, transform.position.y, transform.position.z);
             transform.position = Vector3.Lerp(transform.position, target, Time.deltaTime * 7);

@@ -36,7 +36,7 @@ public class SoundManager : MonoBehaviour
     /// Clip and volume are always assigned, but playback starts only if the source is idle and its
     /// setting is nonzero. Inside this method, bg is the parameter and this.bg is the music source.
     /// </summary>
-    public void playsound(AudioSource bg, AudioClip b, float v)
+    public void playsound(AudioSource bg, AudioClip b, float v = 1)
     {
         bg.clip = b;
         bg.volume = v;

@@ -90,7 +90,7 @@ public class SwipeManager : MonoBehaviour
             // Clearing both points stops a later endStart from reusing an old start position.
             initial = end = Vector3.zero;
             // In the drop tutorial only one swipe is accepted per delivery.
-            if(TitorialManager.instance.state == TitorialManager.TitorialState.droptut)
+            if(TitorialManager.instance.state == TitorialManager.TitiralState.droptut)
             {
                 canSwipe = false;
             }

@@ -80,7 +80,7 @@ public class Hint : MonoBehaviour
         // Each delivery type has one fixed pitch spot, and a lower z puts the marker farther from
         // the start of the z axis. For example, the yorker sits at z -7.07 and the bouncer at
         // -0.445.
-        if(GameManager.instance.BallScript.powerState == Ball.BallThrowPower.EZERO)
+        if(GameManager.instance.BallScript.powerState == Ball.BallThrowPower.ZERO)
         {
             setHInt(1);
             Vector3 v = new Vector3(0.23f, initialPosition.y, -2.707f);
