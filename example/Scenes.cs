@@ -225,7 +225,7 @@ public static class Scenes
 		box(pitch, 0, 0.025f, -0.5f, 3, 0.05f, 22);
 		GameObject ground = make("Ground", tag: "ground");
 		box(ground, 0, -0.5f, 0, 400, 1, 400);
-		foreach (var (x, z, sx, sz) in new[] { (0f, 70f, 141f, 1f), (0f, -70f, 141f, 1f), (70f, 0f, 1f, 141f), (-70f, 0f, 1f, 141f) })
+		foreach (var (x, z, sx, sz) in new[] { (0f, 90f, 181f, 1f), (0f, -90f, 181f, 1f), (90f, 0f, 1f, 181f), (-90f, 0f, 1f, 181f) })
 			box(make("Boundary", null, x, 0, z, "boundary"), 0, 50, 0, sx, 100, sz);
 
 		GameObject ball = make("Ball", null, 0, 2, 9, "ball");
@@ -290,6 +290,6 @@ public static class Scenes
 	public static readonly (string, float, float)[] fielders =
 	{
 		("LongOn", -25, 45), ("LongOff", 25, 45), ("MidWicket", -40, 0), ("Cover", 40, 5),
-		("SquareLeg", -45, -20), ("Point", 45, -25), ("FineLeg", -30, -55), ("ThirdMan", 30, -55)
+		("SquareLeg", -45, -20), ("Point", 45, -25), ("FineLeg", -30, -55), ("ThirdMan", 26, -79)
 	};
 }

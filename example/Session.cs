@@ -23,8 +23,6 @@ public class Session
 		UnityEngine.Random.InitState(seed);
 		Host.scenes["MainMenu"] = Scenes.MainMenu;
 		Host.scenes["GamePlay"] = Scenes.GamePlay;
-		MenuManger.instancee = null;
-		SoundManager.instance = null;
 		Host.LoadLevel("MainMenu");
 		settle();
 	}
@@ -44,7 +42,7 @@ public class Session
 		{
 			if (shown.TryGetValue(name, out string was) && was == value) continue;
 			shown[name] = value;
-			if (value != null) Host.output(name + ": " + value);
+			if (!string.IsNullOrEmpty(value)) Host.output(name + ": " + value);
 		}
 		foreach (string name in shown.Keys.Except(screen().Select(p => p.Item1)).ToList())
 			shown.Remove(name);

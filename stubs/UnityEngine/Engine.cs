@@ -162,6 +162,7 @@ namespace UnityEngine
 		internal static List<MonoBehaviour> pendingAwake = new List<MonoBehaviour>();
 		internal static List<Pending> invokes = new List<Pending>();
 		internal static string pendingLevel;
+		static float fixedTime;
 		public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		public static string scene;
 		public static int errors;
@@ -172,8 +173,9 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			objects.Clear(); pendingAwake.Clear(); invokes.Clear(); Animator.events.Clear(); Physics.contacts.Clear();
-			pendingLevel = null; errors = 0; Time.time = 0; Time.timeScale = 1f;
+			foreach (GameObject o in objects.ToList()) destroy(o);
+			pendingAwake.Clear(); invokes.Clear(); Animator.events.Clear(); Physics.contacts.Clear();
+			pendingLevel = null; errors = 0; Time.time = 0; fixedTime = 0; Time.timeScale = 1f;
 			PlayerPrefs.DeleteAll();
 		}
 
@@ -208,8 +210,7 @@ namespace UnityEngine
 				if (!b.started && !b.destroyed) { b.started = true; Send(b, "Start"); }
 
 			float scaled = dt * Time.timeScale;
-			int fixedSteps = (int)Math.Round(scaled / Time.fixedDeltaTime);
-			for (int i = 0; i < fixedSteps; i++)
+			for (fixedTime += scaled; fixedTime > Time.fixedDeltaTime / 2; fixedTime -= Time.fixedDeltaTime)
 			{
 				Time.deltaTime = Time.fixedDeltaTime;
 				foreach (MonoBehaviour b in behaviours()) if (b.started && !b.destroyed) Send(b, "FixedUpdate");
