@@ -116,7 +116,9 @@ public class Session
 		else if (c == "leave") decided = delivery;
 		else if (c == "wait" && w.Length == 2) { wait(float.Parse(w[1])); return; }
 		else { Host.output("(unknown command: " + line.Trim() + ")"); return; }
+		int before = lines.Count;
 		settle();
+		if (lines.Count == before) Host.output("(nothing changed)");
 	}
 
 	static string on(GameObject g, string value) => g != null && g.activeInHierarchy ? value : null;
@@ -136,9 +138,9 @@ public class Session
 			yield return ("daily bonus", on(m.dailyBonusPanel, "days claimed " + GameConstants.getDailyBonus()));
 			yield return ("splash", on(m.splashPanel, m.splashText.text));
 			BeatPanel bp = m.beatPanel.GetComponent<BeatPanel>();
-			yield return ("game over", on(m.beatPanel, string.Join(", ", bp.countryName.text, bp.score.text, bp.balls.text, bp.hs.text)));
+			yield return ("game over", on(m.beatPanel, string.Join(", ", new[] { bp.countryName.text, bp.score.text, bp.balls.text, bp.hs.text }.Where(t => t != ""))));
 			yield return ("game over buttons", on(bp.Buttons, "Restart Home"));
-			yield return ("scoreboard", on(m.ScoreBoardPanel, string.Join("; ", m.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().rows.Select(r => r.text))));
+			yield return ("scoreboard", on(m.ScoreBoardPanel, string.Join("; ", m.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().rows.Select(r => r.text).Where(t => t != ""))));
 		}
 		HudManager h = HudManager.instance;
 		if (game == null || h == null) yield break;

@@ -267,7 +267,7 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		public static string root = "Resources";
+		public static string root = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
 		// A texture from the game's Resources folder, or null where there is no file.
 		public static Object Load(string path)
 		{
