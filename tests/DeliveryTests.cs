@@ -10,7 +10,7 @@ public class DeliveryTests
 	{
 		Session s = quick(1, P.TWO);
 		Hint hint = gm.HintScript;
-		Assert.Equal(new Vector3(0.453f, hint.initialPosition.y, -3.916f).ToString(), hint.transform.position.ToString());
+		Assert.True((new Vector3(0.453f, hint.initialPosition.y, -3.916f) - hint.transform.position).magnitude < 0.001f);
 		Assert.True(hint.arrow1.activeSelf);
 		Assert.Equal(Ball.BallState.throww, ball.state);
 		Assert.True(ball.transform.position.z < -2f);

@@ -11,14 +11,13 @@ public class FieldingTests
 	{
 		Session s = quick(2, P.ZERO);
 		GameObject cam = GameObject.Find("Main Camera");
-		Vector3 start = cam.GetComponent<ResetCam>().transform.position;
 		s.swipe(1000, 0);
 		until(s, () => cam.GetComponent<CameraLookAt>().enabled);
 		Assert.False(cam.GetComponent<CameraFollow>().enabled);
 		until(s, () => ball.state == Ball.BallState.throww);
 		Assert.False(cam.GetComponent<CameraLookAt>().enabled);
-		Assert.Equal(new Vector3(0, 3, 14).ToString(), cam.transform.position.ToString());
-		Assert.Equal(new Vector3(0, 0, -1).ToString(), cam.transform.forward.ToString());
+		Assert.True((new Vector3(0, 3, 14) - cam.transform.position).magnitude < 0.001f);
+		Assert.True((new Vector3(0, 0, -1) - cam.transform.forward).magnitude < 0.001f);
 	}
 
 	[Fact]

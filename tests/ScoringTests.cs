@@ -127,4 +127,15 @@ public class ScoringTests
 		Assert.Equal(0, gm.score);
 		Assert.Equal(Ball.BallState.throww, ball.state);
 	}
+
+	[Fact]
+	public void the_keepers_doball_brings_the_bowler_in()
+	{
+		Session s = returning(2);
+		s.Do("quick");
+		gm.KeeperScript.doball();
+		Assert.True(gm.BowlerScript.isThrowing);
+		s.settle();
+		Assert.Equal(Ball.BallState.throww, ball.state);
+	}
 }

@@ -53,7 +53,6 @@ namespace UnityEngine
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		internal bool keptInHierarchy => kept || transform.parent != null && transform.parent.gameObject.keptInHierarchy;
 		public void SetActive(bool value) => active = value;
-		public GameObject gameObject => this;
 
 		public T AddComponent<T>() where T : Component, new()
 		{
@@ -64,7 +63,6 @@ namespace UnityEngine
 			return c;
 		}
 		public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
-		public T[] GetComponents<T>() where T : class => components.OfType<T>().ToArray();
 
 		// Only active objects are found, as in Unity.
 		public static GameObject Find(string name) => Host.live().FirstOrDefault(o => o.name == name);
@@ -113,7 +111,6 @@ namespace UnityEngine
 			get => up;
 			set { Vector3 p = position; up?.children.Remove(this); up = value; up?.children.Add(this); position = p; }
 		}
-		public int childCount => children.Count;
 		public Transform GetChild(int i) => children[i];
 		public void LookAt(Transform target) => LookAt(target.position);
 		public void LookAt(Vector3 point)
@@ -164,7 +161,6 @@ namespace UnityEngine
 		internal static string pendingLevel;
 		static float fixedTime;
 		public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		public static string scene;
 		public static int errors;
 		public static Action<string> output = Console.WriteLine;
 
@@ -185,7 +181,6 @@ namespace UnityEngine
 				if (!o.keptInHierarchy) destroy(o);
 			invokes.RemoveAll(p => p.target.destroyed);
 			Animator.events.RemoveAll(p => p.target.destroyed);
-			scene = name;
 			scenes[name]();
 		}
 
@@ -310,14 +305,12 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 		public static Vector3 operator *(Vector3 a, float f) => new Vector3(a.x * f, a.y * f, a.z * f);
-		public static Vector3 operator *(float f, Vector3 a) => a * f;
 		public static Vector3 operator /(Vector3 a, float f) => new Vector3(a.x / f, a.y / f, a.z / f);
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 		public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Math.Clamp(t, 0f, 1f); return a + (b - a) * t; }
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-		public override string ToString() => "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")";
 	}
 
 	public struct Vector2

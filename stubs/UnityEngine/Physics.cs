@@ -27,7 +27,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Collision(GameObject gameObject) { this.gameObject = gameObject; }
-		public Transform transform => gameObject.transform;
 	}
 
 	public static class Physics
