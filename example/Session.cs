@@ -153,6 +153,9 @@ public class Session
 		yield return ("shot", h.bating.text);
 		yield return ("hit", h.hitValue.text);
 		yield return ("umpire", game.UmpireScript.state == Umpire.AnimState.idle ? null : game.UmpireScript.state.ToString());
+		Fielder catcher = game.fMangerScript.fielders.Select(f => f.GetComponent<Fielder>()).FirstOrDefault(f => f.state == Fielder.AnimState.catchh);
+		yield return ("fielder", catcher != null ? catcher.name + " catches" : game.fMangerScript.selected != null ? game.fMangerScript.selected.name + " chases" : null);
+		yield return ("stumps", game.StampScript.isOut ? "broken" : null);
 		yield return ("cutscene", new[] { CutManager.instance.bowlerFourDip, CutManager.instance.bowlerSixDip, CutManager.instance.bowlerCelb, CutManager.instance.batCelb }.FirstOrDefault(g => g.activeSelf)?.name);
 		yield return ("tutorial", on(h.titorialText, h.titorialText.GetComponent<Text>().text));
 		TutorialListiner tl = GameObject.Find("Slides")?.GetComponent<TutorialListiner>();
