@@ -38,13 +38,14 @@ public class Session
 			if (s == Ball.BallState.throww && lastState != Ball.BallState.throww) delivery++;
 			lastState = s;
 		}
-		foreach (var (name, value) in screen())
+		var now = screen().ToList();
+		foreach (var (name, value) in now)
 		{
 			if (shown.TryGetValue(name, out string was) && was == value) continue;
 			shown[name] = value;
 			if (!string.IsNullOrEmpty(value)) Host.output(name + ": " + value);
 		}
-		foreach (string name in shown.Keys.Except(screen().Select(p => p.Item1)).ToList())
+		foreach (string name in shown.Keys.Except(now.Select(p => p.Item1)).ToList())
 			shown.Remove(name);
 	}
 
