@@ -173,7 +173,7 @@ public static class Scenes
 		h.countryname = text("Country", hud);
 		h.score = text("Score", hud);
 		h.overs = text("Overs", hud);
-		h.hitValue = text("Hit", hud);
+		h.hitValue = text("HitValue", hud);
 		h.tar = make("TargetBox", hud);
 		h.target = text("Target", h.tar);
 		h.hs = make("HighScore", hud);

@@ -77,5 +77,11 @@ public class DeliveryTests
 		s.click("Cut");
 		Assert.True(ball.hitEnable);
 		Assert.Equal("cut", HudManager.instance.bating.text);
+		s.click("Hit");
+		Assert.False(ball.hitEnable);
+		Assert.Equal("straight", HudManager.instance.bating.text);
+		until(s, () => ball.distance < 5f);
+		s.click("Hit");
+		Assert.True(ball.hitEnable);
 	}
 }
