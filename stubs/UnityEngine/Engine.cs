@@ -214,18 +214,24 @@ namespace UnityEngine
 			Time.deltaTime = scaled;
 			Time.time += scaled;
 			foreach (MonoBehaviour b in behaviours()) if (b.started && !b.destroyed) Send(b, "Update");
-			foreach (Pending p in invokes.Where(p => p.due <= Time.time).OrderBy(p => p.due).ToList())
-			{
-				invokes.Remove(p);
-				if (!p.target.destroyed) Send((MonoBehaviour)p.target, p.method);
-			}
-			Animator.fire();
+			runDue(invokes, p => Send((MonoBehaviour)p.target, p.method));
+			runDue(Animator.events, p => SendMessage(p.target.gameObject, p.method));
 			foreach (MonoBehaviour b in behaviours()) if (b.started && !b.destroyed) Send(b, "LateUpdate");
 			if (pendingLevel != null)
 			{
 				string name = pendingLevel;
 				pendingLevel = null;
 				LoadLevel(name);
+			}
+		}
+
+		// Invokes and clip events that are due, in their order, where their object is still there.
+		static void runDue(List<Pending> pending, Action<Pending> run)
+		{
+			foreach (Pending p in pending.Where(p => p.due <= Time.time).OrderBy(p => p.due).ToList())
+			{
+				pending.Remove(p);
+				if (!p.target.destroyed) run(p);
 			}
 		}
 

@@ -72,15 +72,6 @@ namespace UnityEngine
 				events.Add(new Host.Pending(this, e.method, Time.time + e.delay));
 		}
 		public void Play(string state) => playing = state;
-
-		internal static void fire()
-		{
-			foreach (Host.Pending p in events.Where(p => p.due <= Time.time).OrderBy(p => p.due).ToList())
-			{
-				events.Remove(p);
-				if (!p.target.destroyed) Host.SendMessage(p.target.gameObject, p.method);
-			}
-		}
 	}
 }
 
