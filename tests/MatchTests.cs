@@ -41,6 +41,17 @@ public class MatchTests
 		s.Do("challenge 2");
 		Assert.Equal(MenuManger.MenuState.HUD, menu.state);
 		Assert.Equal(18, gm.target);
+		// The last challenge won, the list still opens, all of it.
+		s = returning(2);
+		GameConstants.saveChallange(9);
+		s.Do("challenges");
+		s.Do("challenge 10");
+		s.Do("play");
+		for (int i = 0; i < 40 && !over; i++) boundary(s);
+		Assert.Equal(MenuManger.MenuState.WIN, menu.state);
+		s.Do("home");
+		s.Do("challenges");
+		Assert.Equal("challenges: 1:open 2:open 3:open 4:open 5:open 6:open 7:open 8:open 9:open 10:open", s.lines.Last(l => l.StartsWith("challenges")));
 	}
 
 	[Fact]

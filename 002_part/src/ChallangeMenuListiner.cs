@@ -60,9 +60,10 @@ public class ChallangeMenuListiner : MonoBehaviour {
 				CLicker (Buttons[index]);
 			});
 		}
-        // At 9 the last button is opened instead; below 9 the buttons past the current value show
-        // the alert, and the next one also goes to the unlock screen.
-        if (GameConstants.getChallange() != 9)
+        // From 9 on (10 once the last is won) the last button is opened instead; below 9 the
+        // buttons past the current value show the alert, and the next one also goes to the unlock
+        // screen.
+        if (GameConstants.getChallange() < 9)
         {
             for (int i = GameConstants.getChallange() + 1; i < Buttons.Length; i++)
             {
@@ -84,9 +85,8 @@ public class ChallangeMenuListiner : MonoBehaviour {
                 CLicker(Buttons[9]);
             });
         }
-        // Needs Buttons to hold more entries than the stored challenge value, or this index goes
-        // out of range.
-        SnapTo (Buttons[GameConstants.getChallange()].GetComponent<RectTransform>()	);
+        // The list snaps to the next challenge, or to the last once all are won.
+        SnapTo (Buttons[Mathf.Min(GameConstants.getChallange(), 9)].GetComponent<RectTransform>()	);
 
 
 	}

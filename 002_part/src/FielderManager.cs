@@ -67,6 +67,7 @@ public class FielderManager : MonoBehaviour
 
 
         selected = newSelected;
+        currentAcceleration = 0;
         selected.GetComponent<Fielder>().playAnimation(Fielder.AnimState.run);
 
     }
@@ -76,8 +77,8 @@ public class FielderManager : MonoBehaviour
         if (selected != null && GameManager.instance.BallScript.casee != Ball.BallHitCase.BAD)
         {
             // Acceleration grows linearly during a chase. After 1 s it is 4, so the speed is 1.2 *
-            // 4 = 4.8 units per second. It resets to 0 as soon as nobody is selected or the hit
-            // case is BAD.
+            // 4 = 4.8 units per second. It resets to 0 as soon as nobody is selected, the hit case
+            // is BAD or another fielder takes up the chase.
             currentAcceleration += accelerationValue * Time.deltaTime;
             selected.transform.position += selected.transform.forward * Time.deltaTime * Speed * currentAcceleration;
 

@@ -66,11 +66,12 @@ public class Player : MonoBehaviour
 
     /// <summary>
     /// Asking for the current shot again resets first, which returns the batsman to the crease and
-    /// may ready the bowler, and then plays the shot again.
+    /// may ready the bowler, and then plays the shot again. idle, which the reset itself sets, is
+    /// only recorded again.
     /// </summary>
     public void playAnimation(AnimState target)
     {
-        if (state == target)
+        if (state == target && target != AnimState.idle)
         {
 
             _reset();
