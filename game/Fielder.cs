@@ -161,7 +161,7 @@ public class Fielder : MonoBehaviour
                   
                     GameManager.instance.BallScript.rb.velocity = Vector3.zero;
 
-                    ((MeshRenderer)other.gameObject.GetComponent<MeshRenderer>()).enabled = false;
+                    other.gameObject.GetComponent<MeshRenderer>().enabled = false;
                     gameObject.transform.GetChild(2).gameObject.SetActive(true);
                     gameObject.GetComponent<Fielder>().playAnimation(AnimState.catchh);
                 }

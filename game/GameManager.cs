@@ -486,7 +486,7 @@ public class GameManager : MonoBehaviour {
 		// and justball.
 		instance.wiketno = instance.wiketno + 1;
 
-		if ((bool)stamp)
+		if (stamp)
 		{
 			stamp.GetComponent<Stamp>().playOutAnimation();
 		}
@@ -515,14 +515,14 @@ public class GameManager : MonoBehaviour {
 			bowlercam.SetActive(false);
 			BallScript.show();
 			stamp.GetComponent<Stamp>().resetStamp();
-			if ((bool)BallScript)
+			if (BallScript)
 			{
 				BallScript.throwBall();
 			}
 
-			// Swiping is allowed only when the tutorial is done or its state is 0. During the
+			// Swiping is allowed only when the tutorial is done or not played (NONE). During the
 			// tutorial other steps control input.
-			if (TitorialManager.instance.state == TitorialManager.TitiralState.DONE || (int)TitorialManager.instance.state == 0)
+			if (TitorialManager.instance.state == TitorialManager.TitiralState.DONE || TitorialManager.instance.state == TitorialManager.TitiralState.NONE)
 			{
 				swipeManager.canSwipe = true;
 			}
@@ -593,7 +593,7 @@ public class GameManager : MonoBehaviour {
 		{
 			// The straight shot connects only when the ball is between 1 and 5 units away. The
 			// animation plays either way.
-			if ((bool)ball && BallScript.distance > 1.0f && BallScript.distance < 5.0f)
+			if (ball && BallScript.distance > 1.0f && BallScript.distance < 5.0f)
 			{
 				BallScript.hitEnable = true;
 			}
@@ -602,7 +602,7 @@ public class GameManager : MonoBehaviour {
 				BallScript.hitEnable = false;
 			}
 		}
-		if ((bool)batman)
+		if (batman)
 		{
 			BatScript.playAnimation(Player.AnimState.straight);
 		}
@@ -620,7 +620,7 @@ public class GameManager : MonoBehaviour {
 			// The pull, sweep, cover, cut and front shots use a lower bound of 1.2, and their
 			// upper bound grows with difficulty. For example, a pull at difficulty 2 accepts 1.2
 			// to 11.
-			if ((bool)ball && BallScript.distance > 1.2 && BallScript.distance < (9.0f + instance.difficulty))
+			if (ball && BallScript.distance > 1.2 && BallScript.distance < (9.0f + instance.difficulty))
 			{
 				//for selecting plush play animation 
 				BatScript.playAnimation(Player.AnimState.pull);
@@ -644,7 +644,7 @@ public class GameManager : MonoBehaviour {
 		}
 		else
 		{
-			if ((bool)ball && BallScript.distance > 1.2 && BallScript.distance < (9.0f + instance.difficulty))
+			if (ball && BallScript.distance > 1.2 && BallScript.distance < (9.0f + instance.difficulty))
 			{
 				BallScript.hitEnable = true;
 			}
@@ -653,7 +653,7 @@ public class GameManager : MonoBehaviour {
 				BallScript.hitEnable = false;
 			}
 		}
-		if ((bool)batman)
+		if (batman)
 		{
 			BatScript.playAnimation(Player.AnimState.sweep);
 		}
@@ -668,7 +668,7 @@ public class GameManager : MonoBehaviour {
 		}
 		else
 		{
-			if ((bool)ball && BallScript.distance > 1.2 && BallScript.distance < (8.0f + instance.difficulty))
+			if (ball && BallScript.distance > 1.2 && BallScript.distance < (8.0f + instance.difficulty))
 			{
 				// A ball close in (under 5 units) plays the reverse animation instead of the
 				// cover.
@@ -699,7 +699,7 @@ public class GameManager : MonoBehaviour {
 		}
 		else
 		{
-			if ((bool)ball && BallScript.distance > 1.2 && BallScript.distance < (8.0f + instance.difficulty))
+			if (ball && BallScript.distance > 1.2 && BallScript.distance < (8.0f + instance.difficulty))
 			{
 				BallScript.hitEnable = true;
 			}
@@ -708,7 +708,7 @@ public class GameManager : MonoBehaviour {
 				BallScript.hitEnable = false;
 			}
 		}
-		if ((bool)batman)
+		if (batman)
 		{
 			BatScript.playAnimation(Player.AnimState.cut);
 		}
@@ -723,7 +723,7 @@ public class GameManager : MonoBehaviour {
 		}
 		else
 		{
-			if ((bool)ball && BallScript.distance > 1.2 && BallScript.distance < (10.0f + instance.difficulty))
+			if (ball && BallScript.distance > 1.2 && BallScript.distance < (10.0f + instance.difficulty))
 			{
 				BallScript.hitEnable = true;
 			}
@@ -732,7 +732,7 @@ public class GameManager : MonoBehaviour {
 				BallScript.hitEnable = false;
 			}
 		}
-		if ((bool)batman)
+		if (batman)
 		{
 			BatScript.playAnimation(Player.AnimState.front);
 		}
@@ -754,7 +754,7 @@ public class GameManager : MonoBehaviour {
 			BatScript.playAnimation(target);
 		}
 		//Else play as per selection
-		if ((int)TitorialManager.instance.state == 0 || TitorialManager.instance.state == TitorialManager.TitiralState.DONE)
+		if (TitorialManager.instance.state == TitorialManager.TitiralState.NONE || TitorialManager.instance.state == TitorialManager.TitiralState.DONE)
 		{
 			if (target == Player.AnimState.flick)
 			{
@@ -781,7 +781,7 @@ public class GameManager : MonoBehaviour {
 	{
 
 		// Every shot in the tutorial is rated BEST.
-		if ((int)TitorialManager.instance.state != 0 && TitorialManager.instance.state != TitorialManager.TitiralState.DONE)
+		if (TitorialManager.instance.state != TitorialManager.TitiralState.NONE && TitorialManager.instance.state != TitorialManager.TitiralState.DONE)
 		{
 			BallScript.casee = Ball.BallHitCase.BEST;
 		}
