@@ -281,13 +281,12 @@ public class Ball : MonoBehaviour
         }
 
         // offset is drawn from -0.01 to 0.05, independently of the type chosen above.
-        float of = Random.Range(-0.01f, 0.05f);
-        if(of >= 0.03)
+        offset = Random.Range(-0.01f, 0.05f);
+        if(offset >= 0.03)
         {
             wide = true;
         }
         wide = true;
-        offset = of;
     }
 
     /// <summary>
@@ -299,7 +298,7 @@ public class Ball : MonoBehaviour
         specialKeeper.GetComponent<BoxCollider>().enabled = false;
         // Random sideways spread for the lofted shots, so they don't always land in the same
         // place.
-        float a = Random.Range(-1.8f, 1.8f);
+        float spread = Random.Range(-1.8f, 1.8f);
         groundHit = false;
         fake = false;
         // Hit value 1 is shown when a shot is tried while hitting is disabled. The shot still goes
@@ -316,7 +315,7 @@ public class Ball : MonoBehaviour
             SoundManager.instance.playsound(SoundManager.instance.effect2, SoundManager.instance.sixeffect3);
             // Velocity falls as the ball gets further from the stumps. For example, at distance 2
             // the multiplier is 19 - 2 = 17.
-            rb.velocity = new Vector3(-2.2f + a, 1.3f, 2.2f) * (19f - distance);
+            rb.velocity = new Vector3(-2.2f + spread, 1.3f, 2.2f) * (19f - distance);
             Invoke("shift", 0.5f);
            
         }
@@ -325,7 +324,7 @@ public class Ball : MonoBehaviour
         {
             state = BallState.moving;
             gotHit = true;
-            rb.velocity = new Vector3(-1.8f + a, 0f, -1.9f) * (19f - distance);
+            rb.velocity = new Vector3(-1.8f + spread, 0f, -1.9f) * (19f - distance);
             Invoke("shift", 0.5f);
             // Each successful tutorial shot moves the tutorial to its next step. Cut and drive
             // both end it.
@@ -374,7 +373,7 @@ public class Ball : MonoBehaviour
                     SoundManager.instance.playsound(SoundManager.instance.effect2, SoundManager.instance.sixeffect3);
                     // The multiplier is 17 - distance + 1. For example, at distance 1.5 it is
                     // 16.5, giving a fast lofted pull.
-                    rb.velocity = new Vector3(-1.5f + a, 1.3f, 2.2f) * (17f - distance + 1f);
+                    rb.velocity = new Vector3(-1.5f + spread, 1.3f, 2.2f) * (17f - distance + 1f);
                 }
                 Invoke("shift", 0.5f);
             }
@@ -392,7 +391,7 @@ public class Ball : MonoBehaviour
                 gotHit = true;
                 if (casee == BallHitCase.BEST || casee == BallHitCase.GOOD)
                 {
-                    rb.velocity = new Vector3(-1.8f + a, 0f, -1.9f) * (15f - distance);
+                    rb.velocity = new Vector3(-1.8f + spread, 0f, -1.9f) * (15f - distance);
                 }
                 else if(casee == BallHitCase.BAD)
                 {
@@ -490,7 +489,7 @@ public class Ball : MonoBehaviour
                 if (casee == BallHitCase.BEST)
                 {
                     SoundManager.instance.playsound(SoundManager.instance.effect2, SoundManager.instance.sixeffect3);
-                    rb.velocity = new Vector3(-2.2f + a, 1.3f, 2.2f) * (17f - distance + 1f);
+                    rb.velocity = new Vector3(-2.2f + spread, 1.3f, 2.2f) * (17f - distance + 1f);
                 }
                 Invoke("shift", 0.5f);
             }
@@ -605,8 +604,8 @@ public class Ball : MonoBehaviour
             {
                 if(casee == BallHitCase.BEST || casee == BallHitCase.GOOD)
                 {
-                    int a = Random.Range(0, 2);
-                    if(a == 0)
+                    int pick = Random.Range(0, 2);
+                    if(pick == 0)
                     {
                         SoundManager.instance.playsound(SoundManager.instance.effect, SoundManager.instance.foureffect);
                     }
@@ -666,8 +665,8 @@ public class Ball : MonoBehaviour
         // clears gotHit.
         if (state == BallState.hit && gotHit)
         {
-            int a = Random.Range(0, 2);
-            if(a == 0)
+            int pick = Random.Range(0, 2);
+            if(pick == 0)
             {
                 SoundManager.instance.playsound(SoundManager.instance.effect, SoundManager.instance.sixeffect2);
             }
@@ -858,7 +857,7 @@ public class Ball : MonoBehaviour
     /// </summary>
     public void moveBall(BallState target)
     {
-        float a = Random.Range(0f, 1.8f);
+        float spread = Random.Range(0f, 1.8f);
 
         if(TitorialManager.instance.state != TitorialManager.TitiralState.NONE)
         {
@@ -868,7 +867,6 @@ public class Ball : MonoBehaviour
             {
                 GameManager.instance.swipeManager.canSwipe = false;
                 hitEnable = false;
-                hitEnable = false;
                 rb.velocity = Vector3.zero;
                 bathit = true;
                 SoundManager.instance.playsound(SoundManager.instance.effect, SoundManager.instance.hiteffect);
@@ -876,7 +874,7 @@ public class Ball : MonoBehaviour
                 bathit = true;
                 // The tap lesson ends by moving the tutorial to the pull step and setting
                 // trainingno to 2.
-                rb.velocity = new Vector3(-0.2f + a, 0.3f, 0.3f) * 500f * timefactor;
+                rb.velocity = new Vector3(-0.2f + spread, 0.3f, 0.3f) * 500f * timefactor;
 
                 state = target;
                 GameManager.instance.trainingno = 2;
@@ -891,9 +889,9 @@ public class Ball : MonoBehaviour
                 hitEnable = false;
                 gotHit = true;
                 SoundManager.instance.playsound(SoundManager.instance.effect2, SoundManager.instance.sixeffect3);
-                a = Random.Range(-1.8f, 1.8f);
+                spread = Random.Range(-1.8f, 1.8f);
                 specialKeeper.GetComponent<BoxCollider>().enabled = false;
-                rb.velocity = new Vector3(-1.2f + a, 1.5f, 2.2f) * 17f;
+                rb.velocity = new Vector3(-1.2f + spread, 1.5f, 2.2f) * 17f;
 
                 HudManager.instance.titorialText.SetActive(false);
                 Invoke("shift", 0.2f);
@@ -904,7 +902,7 @@ public class Ball : MonoBehaviour
                 GameManager.instance.swipeManager.canSwipe = false;
                 hitEnable = false;
                 gotHit = true;
-                rb.velocity = new Vector3(-1.8f + a, 0f, -1.9f) * 15f;
+                rb.velocity = new Vector3(-1.8f + spread, 0f, -1.9f) * 15f;
 
                 HudManager.instance.titorialText.SetActive(false);
 
@@ -916,7 +914,7 @@ public class Ball : MonoBehaviour
             {
                 GameManager.instance.swipeManager.canSwipe = false;
                 hitEnable = false;
-                rb.velocity = new Vector3(1.8f + a, 0f, -1.5f) * 10f;
+                rb.velocity = new Vector3(1.8f + spread, 0f, -1.5f) * 10f;
 
                 HudManager.instance.titorialText.SetActive(false);
 
@@ -928,7 +926,7 @@ public class Ball : MonoBehaviour
             {
                 GameManager.instance.swipeManager.canSwipe = false;
                 hitEnable = false;
-                rb.velocity = new Vector3(1f + a, 0f, 1.8f) * 15f;
+                rb.velocity = new Vector3(1f + spread, 0f, 1.8f) * 15f;
 
                 HudManager.instance.titorialText.SetActive(false);
                 TitorialManager.instance.state = TitorialManager.TitiralState.DRIVE;
@@ -941,7 +939,7 @@ public class Ball : MonoBehaviour
                 hitEnable = false;
                 gotHit = true;
                 bathit = true;
-                rb.velocity = new Vector3(-1f + a, 0f, 1.9f) * 19f;
+                rb.velocity = new Vector3(-1f + spread, 0f, 1.9f) * 19f;
                 Invoke("shift", 0.5f);
                 HudManager.instance.titorialText.SetActive(false);
                 TitorialManager.instance.state = TitorialManager.TitiralState.DONE;
@@ -976,11 +974,11 @@ public class Ball : MonoBehaviour
             }
             if (target == BallState.hit)
             {
-                int a1 = Random.Range(0, 2);
+                int pick = Random.Range(0, 2);
 
                 // Half the time, a lofted hit met further than 2 away becomes a catchable fake,
                 // except when ballno is 6. The keeper collider is enabled for it.
-                if(a1 == 0 && distance > 2f && GameManager.instance.ballno != 6)
+                if(pick == 0 && distance > 2f && GameManager.instance.ballno != 6)
                 {
                     specialKeeper.GetComponent<BoxCollider>().enabled = true;
                     fake = true;
@@ -992,16 +990,16 @@ public class Ball : MonoBehaviour
                 {
                     gotHit = true;
                     SoundManager.instance.playsound(SoundManager.instance.effect2, SoundManager.instance.sixeffect3);
-                    a = Random.Range(-1.8f, 1.8f);
+                    spread = Random.Range(-1.8f, 1.8f);
                     specialKeeper.GetComponent<BoxCollider>().enabled = false;
-                    rb.velocity = new Vector3(-1.2f + a, 1.3f, 2.2f) * (17f - distance);
+                    rb.velocity = new Vector3(-1.2f + spread, 1.3f, 2.2f) * (17f - distance);
                 }
                 Invoke("shift", 0.5f);
             }
             if (target == BallState.sweep)
             {
                 gotHit = true;
-                rb.velocity = new Vector3(-1.8f + a, 0f, -1.9f) * (15f - distance);
+                rb.velocity = new Vector3(-1.8f + spread, 0f, -1.9f) * (15f - distance);
                 Invoke("shift", 0.5f);
             }
             if (target == BallState.cover)
@@ -1010,7 +1008,7 @@ public class Ball : MonoBehaviour
 
                 // GameManager.option picks which of the two cover directions is used.
                 if(GameManager.instance.option == 1){
-                    rb.velocity = new Vector3(1.8f + a, 0f, -2.5f) * (10f - distance);
+                    rb.velocity = new Vector3(1.8f + spread, 0f, -2.5f) * (10f - distance);
                 }
                 else{
                     rb.velocity = new Vector3(0.8f, 0f, -3f) * (10f - distance);
@@ -1020,14 +1018,14 @@ public class Ball : MonoBehaviour
             if (target == BallState.cut)
             {
                 gotHit = true;
-                rb.velocity = new Vector3(1f + a, 0f, 1.8f) * (15f - distance);
+                rb.velocity = new Vector3(1f + spread, 0f, 1.8f) * (15f - distance);
                 Invoke("shift", 0.5f);
             }
 
             if (target == BallState.front)
             {
                 gotHit = true;
-                rb.velocity = new Vector3(-1f + a, 0f, 1.9f) * (15f - distance);
+                rb.velocity = new Vector3(-1f + spread, 0f, 1.9f) * (15f - distance);
                 Invoke("shift", 0.5f);
             }
 
@@ -1045,34 +1043,34 @@ public class Ball : MonoBehaviour
     /// </summary>
     public int myRandomNumber()
     {
-        int a = Random.Range(0, 12);
-        if(a == 11 || a == 6)
+        int number = Random.Range(0, 12);
+        if(number == 11 || number == 6)
         {
             if(GameManager.instance.ballno == 4)
             {
-                int b = Random.Range(0, 2);
-                if(b == 1)
+                int pick = Random.Range(0, 2);
+                if(pick == 1)
                 {
-                    a = 6;
+                    number = 6;
                 }
                 else
                 {
-                    a = 11;
+                    number = 11;
                 }
             }
             else
             {
-                a = 1;
+                number = 1;
             }
         }
-        else if(a == 10)
+        else if(number == 10)
         {
             if (GameManager.instance.ballno != 2)
             {
-                a = 2;
+                number = 2;
             }
         }
-        return a;
+        return number;
     }
 
     /// <summary>
