@@ -62,10 +62,9 @@ public class BeatPanel : MonoBehaviour {
 		// different Score label; a negative score sends nothing.
 		if ((GameManager.instance.score >= 0) && (GameManager.instance.score < 10)) {
 
-			string eve = "Beat Your Best";
 			Dictionary<string, object> parameters = new Dictionary<string, object>();
 			parameters.Add("Score", "0-9");
-			UnityEngine.Analytics.Analytics.CustomEvent(eve, parameters);
+			UnityEngine.Analytics.Analytics.CustomEvent("Beat Your Best", parameters);
 
 		}
 
@@ -73,38 +72,33 @@ public class BeatPanel : MonoBehaviour {
 		else
 		if ((GameManager.instance.score >= 10) && (GameManager.instance.score < 30)) {
 
-			string eve = "Beat Your Best";
 			Dictionary<string, object> parameters = new Dictionary<string, object>();
 			parameters.Add("Score", "10-29");
-			UnityEngine.Analytics.Analytics.CustomEvent(eve, parameters);
+			UnityEngine.Analytics.Analytics.CustomEvent("Beat Your Best", parameters);
 		}else
 		if ((GameManager.instance.score >= 30) && (GameManager.instance.score < 50)) {
 
-			string eve = "Beat Your Best";
 			Dictionary<string, object> parameters = new Dictionary<string, object>();
 			parameters.Add("Score", "30-49");
-			UnityEngine.Analytics.Analytics.CustomEvent(eve, parameters);
+			UnityEngine.Analytics.Analytics.CustomEvent("Beat Your Best", parameters);
 		}
         else if ((GameManager.instance.score >= 50) && (GameManager.instance.score < 80)) {
 
-            string eve = "Beat Your Best";
             Dictionary<string, object> parameters = new Dictionary<string, object>();
             parameters.Add("Score", "50-79");
-            UnityEngine.Analytics.Analytics.CustomEvent(eve, parameters);
+            UnityEngine.Analytics.Analytics.CustomEvent("Beat Your Best", parameters);
         }
         else if ((GameManager.instance.score >= 80) && (GameManager.instance.score < 100)) {
 
-            string eve = "Beat Your Best";
             Dictionary<string, object> parameters = new Dictionary<string, object>();
             parameters.Add("Score", "80-99");
-            UnityEngine.Analytics.Analytics.CustomEvent(eve, parameters);
+            UnityEngine.Analytics.Analytics.CustomEvent("Beat Your Best", parameters);
         }
         else if ((GameManager.instance.score >= 100)) {
 
-            string eve = "Beat Your Best";
             Dictionary<string, object> parameters = new Dictionary<string, object>();
             parameters.Add("Score", "Top-100+");
-            UnityEngine.Analytics.Analytics.CustomEvent(eve, parameters);
+            UnityEngine.Analytics.Analytics.CustomEvent("Beat Your Best", parameters);
         }
 
 

@@ -24,10 +24,10 @@ public class FielderManager : MonoBehaviour
     public void resetAllFielders()
     {
         selected = null;
-        foreach (GameObject i in fielders)
+        foreach (GameObject fielder in fielders)
         {
-            i.GetComponent<Fielder>()._reset();
-                i.transform.LookAt(GameManager.instance.stamp.transform);
+            fielder.GetComponent<Fielder>()._reset();
+                fielder.transform.LookAt(GameManager.instance.stamp.transform);
         }
     }
 
@@ -38,18 +38,17 @@ public class FielderManager : MonoBehaviour
     public GameObject neareastPlayer()
     {
         GameObject result = fielders[0];
-        float dis = 10000;
-        foreach (GameObject i in fielders)
+        float nearestDistance = 10000;
+        foreach (GameObject fielder in fielders)
         {
-          Vector3 v =   GameManager.instance.ball.transform.InverseTransformPoint(i.transform.position);
-            float myDis = v.magnitude;
+            float distance = GameManager.instance.ball.transform.InverseTransformPoint(fielder.transform.position).magnitude;
             
             
             
-            if ( dis > myDis)
+            if ( nearestDistance > distance)
             {
-                result = i;
-                dis = myDis;
+                result = fielder;
+                nearestDistance = distance;
             }
         }
         return result;
@@ -84,8 +83,8 @@ public class FielderManager : MonoBehaviour
 
 
             // The fielder looks at the ball at its own height, so it turns but never tilts.
-            Vector3 v = new Vector3(GameManager.instance.ball.transform.position.x, selected.transform.position.y, GameManager.instance.ball.transform.position.z);
-            selected.transform.LookAt(v);
+            Vector3 target = new Vector3(GameManager.instance.ball.transform.position.x, selected.transform.position.y, GameManager.instance.ball.transform.position.z);
+            selected.transform.LookAt(target);
 
         }
         else {

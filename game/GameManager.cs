@@ -236,8 +236,7 @@ public class GameManager : MonoBehaviour {
 		HudManager.instance.play2.text = MenuManger.instancee.myTeams[GameConstants.getMySelectedTeam(), player2index] + " " + player2score + "(" + player2ball + ")";
 		// The over text is built from the counters as they stand, before they are zeroed on the
 		// next line.
-		string ostate = overno + "." + ballno + "(" + maxOver + ")";
-		HudManager.instance.setOverState(ostate);
+		HudManager.instance.setOverState(overno + "." + ballno + "(" + maxOver + ")");
 		score = overno = ballno = 0;
 		HudManager.instance.score.text = score + "/" + wiketno;
 	}
@@ -276,8 +275,7 @@ public class GameManager : MonoBehaviour {
 			}
 		}
 
-		string ostate = overno + "." + ballno + "(" + maxOver + ")";
-		HudManager.instance.setOverState(ostate);
+		HudManager.instance.setOverState(overno + "." + ballno + "(" + maxOver + ")");
 	}
 
 	//now for add oneball
@@ -297,8 +295,7 @@ public class GameManager : MonoBehaviour {
 		}
 		// The over text is written before the rollover below, so the sixth ball shows as x.6 until
 		// the next update.
-		string ostate = overno + "." + ballno + "(" + maxOver + ")";
-		HudManager.instance.setOverState(ostate);
+		HudManager.instance.setOverState(overno + "." + ballno + "(" + maxOver + ")");
 		HudManager.instance.play1.text = MenuManger.instancee.myTeams[GameConstants.getMySelectedTeam(), player1index] + " " + player1score + "(" + player1ball + ")";
 		HudManager.instance.play2.text = MenuManger.instancee.myTeams[GameConstants.getMySelectedTeam(), player2index] + " " + player2score + "(" + player2ball + ")";
 		if (ballno >= 6)

@@ -83,28 +83,24 @@ public class Hint : MonoBehaviour
         if(GameManager.instance.BallScript.powerState == Ball.BallThrowPower.ZERO)
         {
             setHInt(1);
-            Vector3 v = new Vector3(0.23f, initialPosition.y, -2.707f);
-            transform.position = v;
+            transform.position = new Vector3(0.23f, initialPosition.y, -2.707f);
         }
 
 
         else if(GameManager.instance.BallScript.powerState == Ball.BallThrowPower.ONE)
         {
             setHInt(1);
-            Vector3 v = new Vector3(0.075f, initialPosition.y, -3.34f);
-            transform.position = v;
+            transform.position = new Vector3(0.075f, initialPosition.y, -3.34f);
         }
         else if (GameManager.instance.BallScript.powerState == Ball.BallThrowPower.TWO)
         {
             setHInt(1);
-            Vector3 v = new Vector3(0.453f, initialPosition.y, -3.916f);
-            transform.position = v;
+            transform.position = new Vector3(0.453f, initialPosition.y, -3.916f);
         }
         else if (GameManager.instance.BallScript.powerState == Ball.BallThrowPower.THREE)
         {
             setHInt(1);
-            Vector3 v = new Vector3(0.836f, initialPosition.y, -4.56f);
-            transform.position = v;
+            transform.position = new Vector3(0.836f, initialPosition.y, -4.56f);
         }
 
 
@@ -112,40 +108,34 @@ public class Hint : MonoBehaviour
         {
             // Yorker and full toss pass 0, so no arrow is shown, only the marker.
             setHInt(0);
-            Vector3 v = new Vector3(0.182f, initialPosition.y, -7.07f);
-            transform.position = v;
+            transform.position = new Vector3(0.182f, initialPosition.y, -7.07f);
         }
         else if (GameManager.instance.BallScript.powerState == Ball.BallThrowPower.GOODLENGTH)
         {
             setHInt(1);
-            Vector3 v = new Vector3(0.099f, initialPosition.y, -4.929f);
-            transform.position = v;
+            transform.position = new Vector3(0.099f, initialPosition.y, -4.929f);
         }
         else if (GameManager.instance.BallScript.powerState == Ball.BallThrowPower.BOUNCER)
         {
             setHInt(1);
-            Vector3 v = new Vector3(0.087f, initialPosition.y, -0.445f);
-            transform.position = v;
+            transform.position = new Vector3(0.087f, initialPosition.y, -0.445f);
         }
 
         else if (GameManager.instance.BallScript.powerState == Ball.BallThrowPower.LEGSPIN)
         {
             // Leg spin, off spin and wide use arrows 5, 4 and 5 instead of arrow 1.
             setHInt(5);
-            Vector3 v = new Vector3(-0.051f, initialPosition.y, -3.35f);
-            transform.position = v;
+            transform.position = new Vector3(-0.051f, initialPosition.y, -3.35f);
         }
         else if (GameManager.instance.BallScript.powerState == Ball.BallThrowPower.OFFSPIN)
         {
             setHInt(4);
-            Vector3 v = new Vector3(0.8f, initialPosition.y, -3.35f);
-            transform.position = v;
+            transform.position = new Vector3(0.8f, initialPosition.y, -3.35f);
         }
         else if (GameManager.instance.BallScript.powerState == Ball.BallThrowPower.FLIPPER)
         {
             setHInt(1);
-            Vector3 v = new Vector3(0.086f, initialPosition.y, -4.952f);
-            transform.position = v;
+            transform.position = new Vector3(0.086f, initialPosition.y, -4.952f);
         }
 
 
@@ -153,16 +143,14 @@ public class Hint : MonoBehaviour
         else if (GameManager.instance.BallScript.powerState == Ball.BallThrowPower.FULLTOSS)
         {
             setHInt(0);
-            Vector3 v = new Vector3(0.094f, initialPosition.y, -7.76f);
-            transform.position = v;
+            transform.position = new Vector3(0.094f, initialPosition.y, -7.76f);
         }
 
 
         else if (GameManager.instance.BallScript.powerState == Ball.BallThrowPower.WIDE)
         {
             setHInt(5);
-            Vector3 v = new Vector3(0.83f, initialPosition.y, -2.51f);
-            transform.position = v;
+            transform.position = new Vector3(0.83f, initialPosition.y, -2.51f);
         }
 
     }
