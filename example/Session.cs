@@ -127,7 +127,7 @@ public class Session
 	// What a player sees: each line is printed when its value changes.
 	IEnumerable<(string, string)> screen()
 	{
-		MenuManger m = MenuManger.instancee;
+		MenuManger m = MenuManger.instance;
 		if (m != null)
 		{
 			yield return ("menu", m.state.ToString());

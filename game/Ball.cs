@@ -641,7 +641,7 @@ public class Ball : MonoBehaviour
 
     public void hideballercam()
     {
-        MenuManger.instancee.changeState(MenuManger.MenuState.HUD);
+        MenuManger.instance.changeState(MenuManger.MenuState.HUD);
         GameManager.instance.bowlercam.SetActive(false);
         GameManager.instance.UpdateScore(1);
     }

@@ -30,10 +30,10 @@ public class BeatPanel : MonoBehaviour {
 	/// timers again.
 	/// </summary>
 	public void load() {
-		MenuManger.instancee.displayRemoveAds = true;
+		MenuManger.instance.displayRemoveAds = true;
 		Buttons.SetActive (false);
 
-		flag.sprite = MenuManger.instancee.cFlag [GameConstants.getMySelectedTeam()];
+		flag.sprite = MenuManger.instance.cFlag [GameConstants.getMySelectedTeam()];
 		score.text = "Score "+ GameManager.instance.score;
 		hs.text = "High Score "+ GameConstants.getBest();
 		balls.text ="Overs " + GameManager.instance.overno +"."+ GameManager.instance.ballno  ;
@@ -119,7 +119,7 @@ public class BeatPanel : MonoBehaviour {
 
 		Time.timeScale = 1.0f;
 
-		MenuManger.instancee.changeState (MenuManger.MenuState.LOADING);
+		MenuManger.instance.changeState (MenuManger.MenuState.LOADING);
 		Application.LoadLevel ("GamePlay");
 
 	}
@@ -127,7 +127,7 @@ public class BeatPanel : MonoBehaviour {
 
 		Time.timeScale = 1.0f;
 
-		MenuManger.instancee.changeState (MenuManger.MenuState.LOADING);
+		MenuManger.instance.changeState (MenuManger.MenuState.LOADING);
 		Application.LoadLevel ("MainMenu");
 	}
 	// Update is called once per frame

@@ -92,42 +92,42 @@ public class ChallangeMenuListiner : MonoBehaviour {
 	}
 
 	public void unlock() {
-		MenuManger.instancee.changeState (MenuManger.MenuState.UNLOCK);
+		MenuManger.instance.changeState (MenuManger.MenuState.UNLOCK);
 	}
 
 	public void addAlert() {
-		MenuManger.instancee.changeState (MenuManger.MenuState.ALERT);
-		MenuManger.instancee.alertPanel.GetComponent<AlertPanel>().refresh("Clear Previous Challanges !! ");
+		MenuManger.instance.changeState (MenuManger.MenuState.ALERT);
+		MenuManger.instance.alertPanel.GetComponent<AlertPanel>().refresh("Clear Previous Challanges !! ");
 	}
 
 
 	public void setNumber(GameObject t) {
 
 		Debug.Log ("value of button2" + (int.Parse (t.name) - 1));
-		MenuManger.instancee.challangeno = (int.Parse (t.name) - 1);
+		MenuManger.instance.challangeno = (int.Parse (t.name) - 1);
 	}
 	/// <summary>
 	/// The enemy team steps through 0 to 7 and wraps, then skips one more if it equals the player's
 	/// team; for example 7 with player 0 becomes 1.
 	/// </summary>
 	public void CLicker(GameObject t) {
-		MenuManger.instancee.inChallange = true;
-		MenuManger.instancee.changeState (MenuManger.MenuState.LOADING);
+		MenuManger.instance.inChallange = true;
+		MenuManger.instance.changeState (MenuManger.MenuState.LOADING);
 		if (GameConstants.getEnemySelectedTeam() < 7) {
 			GameConstants.saveEnemySelectedTeam (GameConstants.getEnemySelectedTeam() + 1);
 		} else {
 			GameConstants.saveEnemySelectedTeam(0);
 		}
-		MenuManger.instancee.enemydress.mainTexture = Resources.Load ("kits/" + GameConstants.getEnemySelectedTeam() ) as Texture2D;
-		MenuManger.instancee.enemykit.mainTexture = Resources.Load ("kits/0" + GameConstants.getEnemySelectedTeam()) as Texture2D;
+		MenuManger.instance.enemydress.mainTexture = Resources.Load ("kits/" + GameConstants.getEnemySelectedTeam() ) as Texture2D;
+		MenuManger.instance.enemykit.mainTexture = Resources.Load ("kits/0" + GameConstants.getEnemySelectedTeam()) as Texture2D;
 		if (GameConstants.getEnemySelectedTeam() == GameConstants.getMySelectedTeam()) {
 			if (GameConstants.getEnemySelectedTeam() < 7) {
 				GameConstants.saveEnemySelectedTeam (GameConstants.getEnemySelectedTeam() + 1);
 			} else {
 				GameConstants.saveEnemySelectedTeam(0);
 			}
-			MenuManger.instancee.enemydress.mainTexture = Resources.Load ("kits/" + GameConstants.getEnemySelectedTeam() ) as Texture2D;
-			MenuManger.instancee.enemykit.mainTexture = Resources.Load ("kits/0" + GameConstants.getEnemySelectedTeam()) as Texture2D;
+			MenuManger.instance.enemydress.mainTexture = Resources.Load ("kits/" + GameConstants.getEnemySelectedTeam() ) as Texture2D;
+			MenuManger.instance.enemykit.mainTexture = Resources.Load ("kits/0" + GameConstants.getEnemySelectedTeam()) as Texture2D;
 
 		}
 

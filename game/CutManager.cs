@@ -48,8 +48,8 @@ public class CutManager : MonoBehaviour {
 
 	// Beat your best has no target and no over limit: it is over at its first wicket.
 	void bowlerCelbDone () {
-		if (MenuManger.instancee.inBeat) {
-			MenuManger.instancee.changeState (MenuManger.MenuState.LOST);
+		if (MenuManger.instance.inBeat) {
+			MenuManger.instance.changeState (MenuManger.MenuState.LOST);
 		} else {
 			GameManager.instance.startMatch ();
 		}
@@ -62,6 +62,6 @@ public class CutManager : MonoBehaviour {
 	}
 
 	void batCelbDone () {
-		MenuManger.instancee.changeState (MenuManger.MenuState.WIN);
+		MenuManger.instance.changeState (MenuManger.MenuState.WIN);
 	}
 }

@@ -54,23 +54,23 @@ public class DailyBonusListiner : MonoBehaviour {
 
 			GameConstants.saveCoin (10);
 			GameConstants.saveDailyBonus (1);
-			MenuManger.instancee.btn_back ();
+			MenuManger.instance.btn_back ();
 
 		} else if (id == 2 && GameConstants.getDailyBonus() == 1 ) {
 
 			GameConstants.saveCoin (20);
 			GameConstants.saveDailyBonus (2);
-			MenuManger.instancee.btn_back ();
+			MenuManger.instance.btn_back ();
 		} else if (id == 3 && GameConstants.getDailyBonus() == 2 ) {
 
 			GameConstants.saveCoin (30);
 			GameConstants.saveDailyBonus (3);
-			MenuManger.instancee.btn_back ();
+			MenuManger.instance.btn_back ();
 		} else if (id == 4 && GameConstants.getDailyBonus() == 3 ) {
 
 			GameConstants.saveCoin (40);
 			GameConstants.saveDailyBonus (3);
-			MenuManger.instancee.btn_back ();
+			MenuManger.instance.btn_back ();
 		}
 	}
 

@@ -131,10 +131,10 @@ public class GameManager : MonoBehaviour {
 		KeeperScript = keeper.GetComponent<Keeper>();
 		HintScript = hint.GetComponent<Hint>();
 		swipeManager = swipe.GetComponent<SwipeManager>();
-		MenuManger.instancee.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().refreshAllEntry();
+		MenuManger.instance.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().refreshAllEntry();
 		fMangerScript = fielderManager.GetComponent<FielderManager>();
 
-		if (MenuManger.instancee.inBeat)
+		if (MenuManger.instance.inBeat)
 		{
 			HudManager.instance.tar.SetActive(false);
 			HudManager.instance.hs.SetActive(true);
@@ -149,7 +149,7 @@ public class GameManager : MonoBehaviour {
 
 		// In the beat mode the rival team may not match the player's. It is moved to the next
 		// index, wrapping from 7 back to 0, and the kit textures are reloaded to match.
-		if (MenuManger.instancee.inBeat && GameConstants.getEnemySelectedTeam() == GameConstants.getMySelectedTeam())
+		if (MenuManger.instance.inBeat && GameConstants.getEnemySelectedTeam() == GameConstants.getMySelectedTeam())
 		{
 			if (GameConstants.getEnemySelectedTeam() < 7)
 			{
@@ -160,10 +160,10 @@ public class GameManager : MonoBehaviour {
 				GameConstants.saveEnemySelectedTeam(0);
 			}
             
-			MenuManger.instancee.enemydress.mainTexture = UnityEngine.Resources.Load("kits/" + GameConstants.getEnemySelectedTeam()) as Texture2D;
+			MenuManger.instance.enemydress.mainTexture = UnityEngine.Resources.Load("kits/" + GameConstants.getEnemySelectedTeam()) as Texture2D;
 			// The kit textures use two paths per team: "kits/" + n for the dress and "kits/0" + n
 			// for the kit, e.g. team 3 loads "kits/3" and "kits/03".
-			MenuManger.instancee.enemykit.mainTexture = UnityEngine.Resources.Load("kits/0" + GameConstants.getEnemySelectedTeam()) as Texture2D;
+			MenuManger.instance.enemykit.mainTexture = UnityEngine.Resources.Load("kits/0" + GameConstants.getEnemySelectedTeam()) as Texture2D;
 		}
 		HudManager.instance.titorialText.SetActive(false);
 		SoundManager.instance.playsound(SoundManager.instance.bg, SoundManager.instance.inGamebgmusic, 0.3f);
@@ -186,7 +186,7 @@ public class GameManager : MonoBehaviour {
 		}
 		else
 		{
-			if (!MenuManger.instancee.inChallange && !MenuManger.instancee.inBeat)
+			if (!MenuManger.instance.inChallange && !MenuManger.instance.inBeat)
 			{
 				// Random.Range with ints leaves out its upper bound, so this is 7 to 9 runs per
 				// over. For example, 5 overs at difficulty 1 gives 35 to 45, plus 15, so 50 to 60.
@@ -210,7 +210,7 @@ public class GameManager : MonoBehaviour {
 				HudManager.instance.updateCFlag(GameConstants.getMySelectedTeam());
 
 			}
-			else if (MenuManger.instancee.inBeat)
+			else if (MenuManger.instance.inBeat)
 			{
 
 				HudManager.instance.countryname.text = instance.cNames [GameConstants.getMySelectedTeam ()];
@@ -222,9 +222,9 @@ public class GameManager : MonoBehaviour {
 				HudManager.instance.updateCFlag(GameConstants.getMySelectedTeam());
 				// The challenge tables are indexed by challangeno, which must be within both
 				// arrays.
-				target = GameConstants.challangeTarget[MenuManger.instancee.challangeno];
+				target = GameConstants.challangeTarget[MenuManger.instance.challangeno];
 				HudManager.instance.target.text = target + string.Empty;
-				maxOver = GameConstants.challangeOver[MenuManger.instancee.challangeno];
+				maxOver = GameConstants.challangeOver[MenuManger.instance.challangeno];
 			}
 		}
 		HudManager.instance.play1.transform.GetChild(0).gameObject.SetActive(true);
@@ -232,8 +232,8 @@ public class GameManager : MonoBehaviour {
 		HudManager.instance.sethitValue(0);
 
 		current = 0;
-		HudManager.instance.play1.text = MenuManger.instancee.myTeams[GameConstants.getMySelectedTeam(), player1index] + " " + player1score + "(" + player1ball + ")";
-		HudManager.instance.play2.text = MenuManger.instancee.myTeams[GameConstants.getMySelectedTeam(), player2index] + " " + player2score + "(" + player2ball + ")";
+		HudManager.instance.play1.text = MenuManger.instance.myTeams[GameConstants.getMySelectedTeam(), player1index] + " " + player1score + "(" + player1ball + ")";
+		HudManager.instance.play2.text = MenuManger.instance.myTeams[GameConstants.getMySelectedTeam(), player2index] + " " + player2score + "(" + player2ball + ")";
 		// The over text is built from the counters as they stand, before they are zeroed on the
 		// next line.
 		HudManager.instance.setOverState(overno + "." + ballno + "(" + maxOver + ")");
@@ -243,10 +243,10 @@ public class GameManager : MonoBehaviour {
 
 	public void showSplash(int score)
 	{
-		if (MenuManger.instancee.state != MenuManger.MenuState.LOST && MenuManger.instancee.state != MenuManger.MenuState.WIN)
+		if (MenuManger.instance.state != MenuManger.MenuState.LOST && MenuManger.instance.state != MenuManger.MenuState.WIN)
 		{
 			showScore = score;
-			MenuManger.instancee.changeState(MenuManger.MenuState.SPLASH);
+			MenuManger.instance.changeState(MenuManger.MenuState.SPLASH);
 		}
 	}
 
@@ -267,11 +267,11 @@ public class GameManager : MonoBehaviour {
 		// mode and only if the target was not reached.
 		if (overno >= maxOver || wiketno >= 10)
 		{
-			if (!MenuManger.instancee.inBeat && instance.score < instance.target)
+			if (!MenuManger.instance.inBeat && instance.score < instance.target)
 			{
 				GameConstants.saveMatchLose(GameConstants.getMatchLose() + 1);
 				CutManager.instance.closeAllCUt();
-				MenuManger.instancee.changeState(MenuManger.MenuState.LOST);
+				MenuManger.instance.changeState(MenuManger.MenuState.LOST);
 			}
 		}
 
@@ -285,19 +285,19 @@ public class GameManager : MonoBehaviour {
 
 		if (current == 0)
 		{
-			MenuManger.instancee.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player1index].nOfballs++;
+			MenuManger.instance.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player1index].nOfballs++;
 			player1ball = player1ball + 1;
 		}
 		else
 		{
-			MenuManger.instancee.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player2index].nOfballs++;
+			MenuManger.instance.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player2index].nOfballs++;
 			player2ball = player2ball + 1;
 		}
 		// The over text is written before the rollover below, so the sixth ball shows as x.6 until
 		// the next update.
 		HudManager.instance.setOverState(overno + "." + ballno + "(" + maxOver + ")");
-		HudManager.instance.play1.text = MenuManger.instancee.myTeams[GameConstants.getMySelectedTeam(), player1index] + " " + player1score + "(" + player1ball + ")";
-		HudManager.instance.play2.text = MenuManger.instancee.myTeams[GameConstants.getMySelectedTeam(), player2index] + " " + player2score + "(" + player2ball + ")";
+		HudManager.instance.play1.text = MenuManger.instance.myTeams[GameConstants.getMySelectedTeam(), player1index] + " " + player1score + "(" + player1ball + ")";
+		HudManager.instance.play2.text = MenuManger.instance.myTeams[GameConstants.getMySelectedTeam(), player2index] + " " + player2score + "(" + player2ball + ")";
 		if (ballno >= 6)
 		{
 			ballno = 0;
@@ -307,10 +307,10 @@ public class GameManager : MonoBehaviour {
 		}
 		if (overno >= maxOver || wiketno >= 10)
 		{
-			if (!MenuManger.instancee.inBeat && instance.score < instance.target)
+			if (!MenuManger.instance.inBeat && instance.score < instance.target)
 			{
 				GameConstants.saveMatchLose(GameConstants.getMatchLose() + 1);
-				MenuManger.instancee.changeState(MenuManger.MenuState.LOST);
+				MenuManger.instance.changeState(MenuManger.MenuState.LOST);
 			}
 		}
 	}
@@ -359,17 +359,17 @@ public class GameManager : MonoBehaviour {
 			if (current == 0)
 			{
 				player1score = player1score + n;
-				MenuManger.instancee.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player1index].score += n;
+				MenuManger.instance.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player1index].score += n;
 			}
 			else
 			{
-				MenuManger.instancee.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player2index].score += n;
+				MenuManger.instance.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player2index].score += n;
 				player2score = player2score + n;
 			}
 		}
 		HudManager.instance.score.text = score + "/" + wiketno;
-		HudManager.instance.play1.text = MenuManger.instancee.myTeams[GameConstants.getMySelectedTeam(), player1index] + " " + player1score + "(" + player1ball + ")";
-		HudManager.instance.play2.text = MenuManger.instancee.myTeams[GameConstants.getMySelectedTeam(), player2index] + " " + player2score + "(" + player2ball + ")";
+		HudManager.instance.play1.text = MenuManger.instance.myTeams[GameConstants.getMySelectedTeam(), player1index] + " " + player1score + "(" + player1ball + ")";
+		HudManager.instance.play2.text = MenuManger.instance.myTeams[GameConstants.getMySelectedTeam(), player2index] + " " + player2score + "(" + player2ball + ")";
 		// A single puts the other batter on strike. This applies on top of any swap at the end of
 		// the over.
 		if (n == 1)
@@ -386,8 +386,8 @@ public class GameManager : MonoBehaviour {
 			{
 				player1score = 0;
 				player1ball = 0;
-				MenuManger.instancee.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player1index].nOfballs++;
-				MenuManger.instancee.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player1index].status = 1;
+				MenuManger.instance.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player1index].nOfballs++;
+				MenuManger.instance.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player1index].status = 1;
 				player1index = player1index + 1;
 				// The new index must be past the other batter's, so the two never share an entry.
 				// For example, if player1index is 0 and player2index is 1, it goes to 1 and then
@@ -402,8 +402,8 @@ public class GameManager : MonoBehaviour {
 			{
 				player2score = 0;
 				player2ball = 0;
-				MenuManger.instancee.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player2index].nOfballs++;
-				MenuManger.instancee.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player2index].status = 1;
+				MenuManger.instance.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player2index].nOfballs++;
+				MenuManger.instance.ScoreBoardPanel.GetComponent<ScoreBoardMenu>().entries[player2index].status = 1;
 				player2index = player2index + 1;
 				while (player2index <= player1index)
 				{
@@ -415,16 +415,16 @@ public class GameManager : MonoBehaviour {
 			// are not redrawn.
 			if (wiketno < 10)
 			{
-				HudManager.instance.play1.text = MenuManger.instancee.myTeams[GameConstants.getMySelectedTeam(), player1index] + " " + player1score + "(" + player1ball + ")";
-				HudManager.instance.play2.text = MenuManger.instancee.myTeams[GameConstants.getMySelectedTeam(), player2index] + " " + player2score + "(" + player2ball + ")";
+				HudManager.instance.play1.text = MenuManger.instance.myTeams[GameConstants.getMySelectedTeam(), player1index] + " " + player1score + "(" + player1ball + ")";
+				HudManager.instance.play2.text = MenuManger.instance.myTeams[GameConstants.getMySelectedTeam(), player2index] + " " + player2score + "(" + player2ball + ")";
 			}
 
 		}
 		// Reaching the target wins at once, outside the beat mode. isGameRunning turns false, so
 		// startMatch, throwBall and readyBowler do nothing from then on.
-		if (score >= target && !MenuManger.instancee.inBeat)
+		if (score >= target && !MenuManger.instance.inBeat)
 		{
-			if (MenuManger.instancee.inChallange)
+			if (MenuManger.instance.inChallange)
 			{
 				GameConstants.saveChallange(GameConstants.getChallange() + 1);
 			}
@@ -433,7 +433,7 @@ public class GameManager : MonoBehaviour {
 			CutManager.instance.doBatCelb();
 		}
 		// In the beat mode the only result is a new best, saved when the running score beats it.
-		if (MenuManger.instancee.inBeat)
+		if (MenuManger.instance.inBeat)
 		{
 			//now for save beat
 			if (score > GameConstants.getBest())

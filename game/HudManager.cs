@@ -34,7 +34,7 @@ public class HudManager : MonoBehaviour {
 	}
 
 	public void updateCFlag (int team) {
-		flag.sprite = MenuManger.instancee.cFlag [team];
+		flag.sprite = MenuManger.instance.cFlag [team];
 	}
 
 	/// <summary>

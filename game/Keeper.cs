@@ -143,7 +143,7 @@ public class Keeper : MonoBehaviour
     /// </summary>
     public void bowelrcamof() {
         GameManager.instance.BowlerScript.DoThrow();
-        MenuManger.instancee.changeState(MenuManger.MenuState.HUD);
+        MenuManger.instance.changeState(MenuManger.MenuState.HUD);
         GameManager.instance.bowlercam.SetActive(false);
     
     }

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class MenuManger : MonoBehaviour {
 
-	public static MenuManger instancee = null;
+	public static MenuManger instance = null;
 
 	public enum MenuState {
 		MAINMENU,
@@ -39,19 +39,19 @@ public class MenuManger : MonoBehaviour {
 	public string[,] myTeams = new string[14, 11];
 
 	void Awake () {
-		if (instancee == null) {
-			instancee = this;
+		if (instance == null) {
+			instance = this;
 			DontDestroyOnLoad (gameObject);
 			for (int t = 0; t < 14; t++) {
 				for (int b = 0; b < 11; b++) {
 					myTeams [t, b] = "Batter " + (b + 1);
 				}
 			}
-		} else if (instancee != this) {
+		} else if (instance != this) {
 			Destroy (gameObject);
 		}
 		// MainMenu builds a copy at each load, so the kept canvas shows its main menu again.
-		instancee.changeState (MenuState.MAINMENU);
+		instance.changeState (MenuState.MAINMENU);
 	}
 
 	/// <summary>

@@ -38,7 +38,7 @@ public class Player : MonoBehaviour
         // Loading the batsman forces time scale back to 1 and shows the HUD, so a slowed replay
         // never carries over.
         Time.timeScale = 1;
-        MenuManger.instancee.changeState(MenuManger.MenuState.HUD);
+        MenuManger.instance.changeState(MenuManger.MenuState.HUD);
 
         animator = GetComponent<Animator>();
         state = AnimState.idle;
@@ -188,7 +188,7 @@ public class Player : MonoBehaviour
     public void bowelrcamof()
     {
         GameManager.instance.BowlerScript.DoThrow();
-        MenuManger.instancee.changeState(MenuManger.MenuState.HUD);
+        MenuManger.instance.changeState(MenuManger.MenuState.HUD);
         GameManager.instance.bowlercam.SetActive(false);
     }
 

@@ -20,7 +20,7 @@ public class ScoreBoardMenu : MonoBehaviour {
 	public void refreshAllEntry () {
 		for (int i = 0; i < entries.Length; i++) {
 			entries [i] = new Entry ();
-			entries [i].name = MenuManger.instancee.myTeams [GameConstants.getMySelectedTeam (), i];
+			entries [i].name = MenuManger.instance.myTeams [GameConstants.getMySelectedTeam (), i];
 		}
 	}
 

@@ -11,7 +11,7 @@ static class Play
 {
 	public static GameManager gm => GameManager.instance;
 	public static Ball ball => GameManager.instance.BallScript;
-	public static MenuManger menu => MenuManger.instancee;
+	public static MenuManger menu => MenuManger.instance;
 
 	// A returning player: the first game's tutorial is behind them.
 	public static Session returning(int seed)
